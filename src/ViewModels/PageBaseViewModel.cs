@@ -3,7 +3,6 @@ using RouletteMysteryMaze.Interfaces;
 using CommunityToolkit.Mvvm.ComponentModel;
 using Microsoft.Extensions.DependencyInjection;
 
-using RouletteMysteryMaze.Modules;
 
 
 namespace RouletteMysteryMaze.ViewModels;

@@ -4,7 +4,6 @@ using RouletteMysteryMaze.BLL;
 using RouletteMysteryMaze.Extension;
 using RouletteMysteryMaze.Platforms.Android;
 using RouletteMysteryMaze.Resources.ConstantValues;
-using RouletteMysteryMaze.Resources.Styles;
 using RouletteMysteryMaze.Services;
 using Microsoft.Extensions.Configuration;
 

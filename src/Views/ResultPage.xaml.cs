@@ -1,9 +1,7 @@
 using CommunityToolkit.Maui;
 using CommunityToolkit.Maui.Behaviors;
-using RouletteMysteryMaze.Audio;
 using RouletteMysteryMaze.Models;
 using RouletteMysteryMaze.Resources.ConstantValues;
-using RouletteMysteryMaze.Resources.Styles;
 using RouletteMysteryMaze.Services;
 
 namespace RouletteMysteryMaze.Views;
