@@ -27,11 +27,13 @@ public class AudioManager : IAudioManager
 
 class AudioPlayer : IAudioPlayer
 {
+    readonly string _name;
     readonly byte[] _track;
     double _volume = 1;
 
     public AudioPlayer(Stream audioStream)
     {
+        _name = Path.GetFileName((audioStream as FileStream)?.Name) ?? "a track";
         using var copy = new MemoryStream();
         audioStream.CopyTo(copy);
         _track = copy.ToArray();
@@ -44,25 +46,30 @@ class AudioPlayer : IAudioPlayer
     public double Volume
     {
         get => _volume;
-        set => _volume = Math.Clamp(value, 0, 1);
+        set
+        {
+            _volume = Math.Clamp(value, 0, 1);
+            if (IsPlaying)
+                Console.WriteLine($"[audio] {_name} volume {_volume:0.##}");
+        }
     }
 
     public void Play()
     {
         IsPlaying = true;
-        Console.WriteLine($"[audio] playing {_track.Length} bytes, volume {Volume:0.##}{(Loop ? ", looped" : "")}");
+        Console.WriteLine($"[audio] {_name} plays ({_track.Length} bytes), volume {Volume:0.##}{(Loop ? ", looped" : "")}");
     }
 
     public void Pause()
     {
         IsPlaying = false;
-        Console.WriteLine("[audio] paused");
+        Console.WriteLine($"[audio] {_name} paused");
     }
 
     public void Stop()
     {
         IsPlaying = false;
-        Console.WriteLine("[audio] stopped");
+        Console.WriteLine($"[audio] {_name} stopped");
     }
 
     public void Dispose() => IsPlaying = false;
