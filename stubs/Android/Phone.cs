@@ -56,9 +56,9 @@ namespace Android.OS
         public void RunUntilIdle()
         {
             var quietSince = DateTime.UtcNow;
-            while (RunNext(TimeSpan.FromMilliseconds(10)) || RunningTickers > 0 || DateTime.UtcNow - quietSince < Quiet)
+            while (DateTime.UtcNow - quietSince < Quiet)
             {
-                if (RunningTickers > 0)
+                if (RunNext(TimeSpan.FromMilliseconds(10)) || RunningTickers > 0)
                     quietSince = DateTime.UtcNow;
             }
         }
@@ -141,6 +141,7 @@ namespace Android.OS
     // Animation frames, fired on the main looper as Android's Choreographer fires them.
     sealed class LooperTicker : ITicker
     {
+        readonly Looper _looper = Looper.MainLooper!;
         Timer? _timer;
         int _queued;
 
@@ -153,7 +154,7 @@ namespace Android.OS
         {
             if (_timer != null)
                 return;
-            Interlocked.Increment(ref Looper.MainLooper!.RunningTickers);
+            Interlocked.Increment(ref _looper.RunningTickers);
             _timer = new Timer(_ => Frame(), null, 0, 1000 / MaxFps);
         }
 
@@ -163,13 +164,13 @@ namespace Android.OS
                 return;
             _timer.Dispose();
             _timer = null;
-            Interlocked.Decrement(ref Looper.MainLooper!.RunningTickers);
+            Interlocked.Decrement(ref _looper.RunningTickers);
         }
 
         void Frame()
         {
             if (Interlocked.Exchange(ref _queued, 1) == 0)
-                Looper.MainLooper!.Dispatch(() =>
+                _looper.Dispatch(() =>
                 {
                     _queued = 0;
                     if (_timer != null)
