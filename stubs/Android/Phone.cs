@@ -48,7 +48,8 @@ namespace Android.OS
             return true;
         }
 
-        public IDispatcherTimer CreateTimer() => new LooperTimer(this);
+        // Nothing in the app asks the dispatcher for a timer.
+        public IDispatcherTimer CreateTimer() => throw new NotSupportedException();
 
         public IDispatcher GetForCurrentThread() => this;
 
@@ -102,39 +103,6 @@ namespace Android.OS
             public override void Post(SendOrPostCallback d, object? state) => looper.Dispatch(() => d(state));
 
             public override SynchronizationContext CreateCopy() => this;
-        }
-
-        sealed class LooperTimer(Looper looper) : IDispatcherTimer
-        {
-            int _generation;
-
-            public TimeSpan Interval { get; set; }
-            public bool IsRepeating { get; set; } = true;
-            public bool IsRunning { get; private set; }
-            public event EventHandler? Tick;
-
-            public void Start()
-            {
-                IsRunning = true;
-                Schedule(++_generation);
-            }
-
-            public void Stop()
-            {
-                IsRunning = false;
-                _generation++;
-            }
-
-            void Schedule(int generation) => looper.DispatchDelayed(Interval, () =>
-            {
-                if (generation != _generation)
-                    return;
-                Tick?.Invoke(this, EventArgs.Empty);
-                if (IsRepeating && generation == _generation)
-                    Schedule(generation);
-                else if (generation == _generation)
-                    IsRunning = false;
-            });
         }
     }
 
