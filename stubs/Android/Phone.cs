@@ -21,6 +21,7 @@ namespace Android.OS
         readonly List<(DateTime Due, Action Action)> _queue = [];
         readonly Thread _thread = Thread.CurrentThread;
         internal int RunningTickers;
+        int _runningHandlers;
 
         public static Looper? MainLooper { get; private set; }
 
@@ -53,13 +54,16 @@ namespace Android.OS
 
         public IDispatcher GetForCurrentThread() => this;
 
-        /// <summary>Runs the queue until the app has settled: no work ready and no animation running.</summary>
+        /// <summary>
+        /// Runs the queue until the app has settled: no work ready, no animation running and no
+        /// async void handler (OnAppearing, a tap) still under way.
+        /// </summary>
         public void RunUntilIdle()
         {
             var quietSince = DateTime.UtcNow;
             while (DateTime.UtcNow - quietSince < Quiet)
             {
-                if (RunNext(TimeSpan.FromMilliseconds(10)) || RunningTickers > 0)
+                if (RunNext(TimeSpan.FromMilliseconds(10)) || RunningTickers > 0 || Volatile.Read(ref _runningHandlers) > 0)
                     quietSince = DateTime.UtcNow;
             }
         }
@@ -103,6 +107,11 @@ namespace Android.OS
             public override void Post(SendOrPostCallback d, object? state) => looper.Dispatch(() => d(state));
 
             public override SynchronizationContext CreateCopy() => this;
+
+            // An async void method tells its context when it starts and when it has finished.
+            public override void OperationStarted() => Interlocked.Increment(ref looper._runningHandlers);
+
+            public override void OperationCompleted() => Interlocked.Decrement(ref looper._runningHandlers);
         }
     }
 
