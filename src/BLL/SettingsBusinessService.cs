@@ -81,10 +81,12 @@ namespace RouletteMysteryMaze.BLL
                             break;
                     }
 
-                    // Exceptions from the lookup or the insert are not caught here and reach the
-                    // caller.
+                    // A known key's row was already stored by SetValue; only a missing row is
+                    // inserted. Exceptions from the lookup or the insert are not caught here and
+                    // reach the caller.
                     result = new Settings { Key = key, Value = value };
-                    await db.Database.InsertAsync(result);
+                    if (!await HasSetting(key))
+                        await db.Database.InsertAsync(result);
                 }
 
                 return result.Value;

@@ -1,4 +1,6 @@
 using RouletteMysteryMaze.BLL;
+using RouletteMysteryMaze.Models;
+using RouletteMysteryMaze.Models.Entities;
 
 namespace RouletteMysteryMaze.Tests;
 
@@ -13,6 +15,7 @@ public class SettingsBusinessServiceTests
         Assert.False(Phone.Await(settings.HasSetting("level")));
         Assert.Equal("1", Phone.Await(settings.GetValue("level")));
         Assert.True(Phone.Await(settings.HasSetting("level")));
+        Assert.Equal(1, Phone.Await(new DBContext().Database.Table<Settings>().CountAsync(setting => setting.Key == "level")));
 
         Assert.True(Phone.Await(settings.SetValue("level", "3")));
         Assert.Equal("3", Phone.Await(settings.GetValue("level")));
