@@ -41,14 +41,14 @@ public class Scaling
         _ = DeviceDisplay.Current.MainDisplayInfo.Orientation;
         if (DeviceInfo.Current.Idiom == DeviceIdiom.Tablet)
         {
-            // The comparisons are strict, so a width of exactly 1600 falls into the 1.5 band.
+            // The comparisons are strict, so a width of exactly 1600 falls into the 1.8 band.
             if (width > 1600)
             {
                 ScalingValue = 2.25;
             }
             else if (width > 1280)
             {
-                ScalingValue = 1.5;
+                ScalingValue = 1.8;
             }
             else if (width > 960)
             {
@@ -75,7 +75,7 @@ public class Scaling
             }
             else if (width > 1280)
             {
-                ScalingValue = 1.5;
+                ScalingValue = 1.8;
             }
             else if (width > 960)
             {
