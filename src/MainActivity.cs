@@ -22,9 +22,9 @@ public class MainActivity : MauiAppCompatActivity
         // Hides the status and navigation bars; sticky immersive mode brings them back briefly on
         // swipe.
         this.Window.AddFlags(WindowManagerFlags.LayoutNoLimits);
-        this.Window.DecorView.SystemUiVisibility = (StatusBarVisibility)SystemUiFlags.Fullscreen | (StatusBarVisibility)SystemUiFlags.HideNavigation | (StatusBarVisibility)SystemUiFlags.LayoutStable | (StatusBarVisibility)SystemUiFlags.LayoutHideNavigation | (StatusBarVisibility)SystemUiFlags.LayoutFullscreen | (StatusBarVisibility)SystemUiFlags.ImmersiveSticky;
-        // The cutout mode exists only from API 28; on older devices it is skipped.
-        if ((int)Build.VERSION.SdkInt >= 28)
+        this.Window.DecorView.SystemUiVisibility = (StatusBarVisibility)(SystemUiFlags.Fullscreen | SystemUiFlags.HideNavigation | SystemUiFlags.LayoutStable | SystemUiFlags.LayoutHideNavigation | SystemUiFlags.LayoutFullscreen | SystemUiFlags.ImmersiveSticky);
+        // The cutout mode exists only from API 28 (P); on older devices it is skipped.
+        if (Build.VERSION.SdkInt >= BuildVersionCodes.P)
         {
             this.Window.Attributes.LayoutInDisplayCutoutMode = LayoutInDisplayCutoutMode.ShortEdges;
         }
@@ -41,8 +41,8 @@ public class MainActivity : MauiAppCompatActivity
         if(this.Window == null) return;
         
         this.Window.AddFlags(WindowManagerFlags.LayoutNoLimits);
-        this.Window.DecorView.SystemUiVisibility = (StatusBarVisibility)SystemUiFlags.Fullscreen | (StatusBarVisibility)SystemUiFlags.HideNavigation | (StatusBarVisibility)SystemUiFlags.LayoutStable | (StatusBarVisibility)SystemUiFlags.LayoutHideNavigation | (StatusBarVisibility)SystemUiFlags.LayoutFullscreen | (StatusBarVisibility)SystemUiFlags.ImmersiveSticky;
-        if ((int)Build.VERSION.SdkInt >= 28)
+        this.Window.DecorView.SystemUiVisibility = (StatusBarVisibility)(SystemUiFlags.Fullscreen | SystemUiFlags.HideNavigation | SystemUiFlags.LayoutStable | SystemUiFlags.LayoutHideNavigation | SystemUiFlags.LayoutFullscreen | SystemUiFlags.ImmersiveSticky);
+        if (Build.VERSION.SdkInt >= BuildVersionCodes.P)
         {
             this.Window.Attributes.LayoutInDisplayCutoutMode = LayoutInDisplayCutoutMode.ShortEdges;
         }
