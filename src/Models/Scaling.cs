@@ -38,7 +38,6 @@ public class Scaling
         Height = height;
         Density = density;
 
-        _ = DeviceDisplay.Current.MainDisplayInfo.Orientation;
         if (DeviceInfo.Current.Idiom == DeviceIdiom.Tablet)
         {
             // The comparisons are strict, so a width of exactly 1600 falls into the 1.8 band.
