@@ -70,7 +70,7 @@ public static class MauiProgram
                 musicService.PauseSound();
             }
         }
-        catch (Exception ex)
+        catch (Exception)
         {
             // Services yoksa veya hata varsa sessizce geç
         }
@@ -88,7 +88,7 @@ public static class MauiProgram
                 musicService.PlaySound();
             }
         }
-        catch (Exception ex)
+        catch (Exception)
         {
             // Services yoksa veya hata varsa sessizce geç
         }
