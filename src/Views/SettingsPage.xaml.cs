@@ -37,8 +37,8 @@ public partial class SettingsPage : ContentPage
         _isBusy = false;
     }
 
-    private bool _isBusy { get; set; }
-    private SettingsPageVM _vm { get; set; }
-    private INavigation _navigation { get; set; }
-    private MusicService _musicService { get; set; }
+    private bool _isBusy;
+    private SettingsPageVM _vm;
+    private INavigation _navigation;
+    private MusicService _musicService;
 }
