@@ -38,12 +38,12 @@ public partial class GamePage : ContentPage
 
         _musicService.Vibrate();
         await Task.WhenAll(
-            ThemeBtn.ScaleTo(0.9, 0250, Easing.SpringIn),
-            ThemeBtnText.ScaleTo(0.9, 0250, Easing.SpringIn)
+            ThemeBtn.ScaleTo(0.9, 250, Easing.SpringIn),
+            ThemeBtnText.ScaleTo(0.9, 250, Easing.SpringIn)
             );
         await Task.WhenAll(
-            ThemeBtn.ScaleTo(1, 0250, Easing.SpringIn),
-            ThemeBtnText.ScaleTo(1, 0250, Easing.SpringIn)
+            ThemeBtn.ScaleTo(1, 250, Easing.SpringIn),
+            ThemeBtnText.ScaleTo(1, 250, Easing.SpringIn)
             );
 
         if (_vm.IsCompleted)
@@ -62,12 +62,12 @@ public partial class GamePage : ContentPage
 
         _musicService.Vibrate();
         await Task.WhenAll(
-            LevelBtn.ScaleTo(0.9, 0250, Easing.SpringIn),
-            LevelBtnText.ScaleTo(0.9, 0250, Easing.SpringIn)
+            LevelBtn.ScaleTo(0.9, 250, Easing.SpringIn),
+            LevelBtnText.ScaleTo(0.9, 250, Easing.SpringIn)
             );
         await Task.WhenAll(
-            LevelBtn.ScaleTo(1, 0250, Easing.SpringIn),
-            LevelBtnText.ScaleTo(1, 0250, Easing.SpringIn)
+            LevelBtn.ScaleTo(1, 250, Easing.SpringIn),
+            LevelBtnText.ScaleTo(1, 250, Easing.SpringIn)
             );
 
         if (_vm.IsCompleted)
@@ -86,12 +86,12 @@ public partial class GamePage : ContentPage
 
         _musicService.Vibrate();
         await Task.WhenAll(
-            ScoreBtn.ScaleTo(0.9, 0250, Easing.SpringIn),
-            ScoreBtnText.ScaleTo(0.9, 0250, Easing.SpringIn)
+            ScoreBtn.ScaleTo(0.9, 250, Easing.SpringIn),
+            ScoreBtnText.ScaleTo(0.9, 250, Easing.SpringIn)
             );
         await Task.WhenAll(
-            ScoreBtn.ScaleTo(1, 0250, Easing.SpringIn),
-            ScoreBtnText.ScaleTo(1, 0250, Easing.SpringIn)
+            ScoreBtn.ScaleTo(1, 250, Easing.SpringIn),
+            ScoreBtnText.ScaleTo(1, 250, Easing.SpringIn)
             );
 
         if (_vm.IsCompleted)
@@ -110,12 +110,12 @@ public partial class GamePage : ContentPage
 
         _musicService.Vibrate();
         await Task.WhenAll(
-            StartBtn.ScaleTo(0.9, 0250, Easing.SpringIn),
-            StartBtnText.ScaleTo(0.9, 0250, Easing.SpringIn)
+            StartBtn.ScaleTo(0.9, 250, Easing.SpringIn),
+            StartBtnText.ScaleTo(0.9, 250, Easing.SpringIn)
             );
         await Task.WhenAll(
-            StartBtn.ScaleTo(1, 0250, Easing.SpringIn),
-            StartBtnText.ScaleTo(1, 0250, Easing.SpringIn)
+            StartBtn.ScaleTo(1, 250, Easing.SpringIn),
+            StartBtnText.ScaleTo(1, 250, Easing.SpringIn)
             );
 
         if (_vm.IsCompleted == false)
